@@ -1,0 +1,22 @@
+using UnityEngine;
+
+
+public class ButtonsSingleton : MonoBehaviour {
+	
+	private static ButtonsSingleton instance;
+	
+	private void Awake()
+	{	
+		// The first copy survives scene loads, and any later duplicate destroys itself.
+		if(!instance)
+		{	
+			instance = this; 
+			DontDestroyOnLoad(gameObject); 
+			
+		}else
+		{
+			Destroy(gameObject);
+		}
+	}
+
+}

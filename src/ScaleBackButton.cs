@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ScaleBackButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+		// Pulses forever between the starting scale and this target, 0.5 s each way.
+		iTween.ScaleTo (this.gameObject, iTween.Hash ("scale", new Vector3 (0.14f, 0.14f, 19.16f), "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+
+
+	}	
+
+}
