@@ -14,7 +14,7 @@ public class AddCoins : MonoBehaviour {
 		// Take the balance before any reward, so the label can show the gain.
 		coinsAmount = CoinsController.controller.getCoins ();
 
-		if (GameData.mode == GameMode.VSAI) {
+		if (GameData.mode == GameMode.FRIENDLY) {
 			if (Score.playerScore > Score.opponentScore) {
 				CoinsController.controller.AddCoins (100);	
 			} else if (Score.playerScore == Score.opponentScore) {
@@ -34,7 +34,7 @@ public class AddCoins : MonoBehaviour {
 			
 			// Pays only for losses or draws by round reached, or for winning the final. Wins
 			// before the final pay nothing.
-			if (Score.playerScore <= Score.opponentScore && GameData.cupProgress == CupProgress.NONE) {
+			if (Score.playerScore <= Score.opponentScore && GameData.cupProgress == CupProgress.ELIMINATION) {
 				
 				CoinsController.controller.AddCoins (20);
 				

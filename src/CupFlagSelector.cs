@@ -8,7 +8,7 @@ using AssemblyCSharp;
 public class CupFlagSelector : MonoBehaviour {
 
 	void Start () {
-		if(CupData.isStarted && GameData.cupProgress != CupProgress.GROUP){
+		if(CupData.isStarted && GameData.cupProgress != CupProgress.ELIMINATION){
 			this.guiTexture.texture = Resources.Load(PlayerPrefs.GetString(this.name, "flagUnknown")) as Texture2D;
 		}
 	}

@@ -8,7 +8,7 @@ using AssemblyCSharp;
 public class CupFlagSelectorQuater : MonoBehaviour {
 
 	void Start () {
-		if(CupData.isStarted && GameData.cupProgress != CupProgress.GROUP && GameData.cupProgress != CupProgress.QUARTER){
+		if(CupData.isStarted && GameData.cupProgress != CupProgress.ELIMINATION && GameData.cupProgress != CupProgress.QUARTER){
 			if(CupScoreManager.playerScore > CupScoreManager.opponentScore ){
 				this.guiTexture.texture = Resources.Load(PlayerPrefs.GetString(this.name, "flagUnknown")) as Texture2D;
 			}

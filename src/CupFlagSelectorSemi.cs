@@ -7,7 +7,7 @@ using AssemblyCSharp;
 public class CupFlagSelectorSemi : MonoBehaviour {
 
 	void Start () {
-		if(CupData.isStarted && GameData.cupProgress != CupProgress.GROUP && GameData.cupProgress != CupProgress.QUARTER
+		if(CupData.isStarted && GameData.cupProgress != CupProgress.ELIMINATION && GameData.cupProgress != CupProgress.QUARTER
 		                               && GameData.cupProgress != CupProgress.SEMI){
 				this.guiTexture.texture = Resources.Load(PlayerPrefs.GetString(this.name, "flagUnknown")) as Texture2D;
 		}

@@ -22,7 +22,7 @@ public class CupModeControler : MonoBehaviour {
 		if(CupScoreManager.playerScore >= CupScoreManager.opponentScore){
 			// isBack blocks a second elimination when the scene is reopened without a new match
 			// played.
-			if(GameData.cupProgress != CupProgress.GROUP && !CupData.isBack){
+			if(GameData.cupProgress != CupProgress.ELIMINATION && !CupData.isBack){
 				EliminateTeams();
 			}
 			SetFlags();
@@ -98,7 +98,7 @@ public class CupModeControler : MonoBehaviour {
 		// Each round fills its own block of scene objects: flag1 onward for the group, flag9
 		// onward for the quarters and flag13 onward for the semis. Every name must exist, or Find
 		// returns null.
-		if(GameData.cupProgress == CupProgress.GROUP){
+		if(GameData.cupProgress == CupProgress.ELIMINATION){
 			int i = 1;
 			foreach(TeamData team in CupData.teams){
 				GameObject flag = GameObject.Find("flag"+i);

@@ -31,7 +31,7 @@ public class HandleContinue : MonoBehaviour
                 }
                 // The cup advances one stage per match whatever the result. At FINAL the loss
                 // flags are cleared.
-                if (GameData.cupProgress == CupProgress.NONE)
+                if (GameData.cupProgress == CupProgress.ELIMINATION)
                 {
                     GameData.cupProgress = CupProgress.QUARTER;
                 }

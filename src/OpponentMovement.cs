@@ -69,7 +69,7 @@ public class OpponentMovement : MonoBehaviour {
 			
 			if (isCasted) {
 				// While cast, effect objects are kept on each frame until Decast expires them.
-				if (PowerData.supepower == Superpower.ICEBLOCK) {
+				if (PowerData.supepower == Superpower.FREEZE) {
 					iceBlock.SetActive (true);
 				} else if (PowerData.supepower == Superpower.SLOWDOWN) {
 					gameObject.rigidbody2D.mass = 10.0f;
@@ -79,7 +79,7 @@ public class OpponentMovement : MonoBehaviour {
 			}
 			
 			// An ice block stops all movement and kicks; other powers do not.
-			if (!isCasted || PowerData.supepower != Superpower.ICEBLOCK) {
+			if (!isCasted || PowerData.supepower != Superpower.FREEZE) {
 				if (canCast && Random.value > 0.5f) {
 					CastPower ();
 				}
@@ -322,7 +322,7 @@ public class OpponentMovement : MonoBehaviour {
 					scale.y *= 2;
 					gameObject.transform.localScale = scale;
 					
-				} else if(PowerData.supepower == Superpower.ICEBLOCK)
+				} else if(PowerData.supepower == Superpower.FREEZE)
 				{
 					Vector3 scale =gameObject.transform.localScale;
 					// Reverses a 0.65 shrink applied elsewhere for the ice block.
