@@ -7,8 +7,7 @@ public class HandleContinue : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            // twenty and twentyWin are not cleared here.
-            AchievementsData.fiveWin = AchievementsData.tenWin = AchievementsData.fifteenWin = AchievementsData.five = AchievementsData.ten = AchievementsData.fifteen = false;
+            AchievementsData.fiveWin = AchievementsData.tenWin = AchievementsData.fifteenWin = AchievementsData.twentyWin = AchievementsData.five = AchievementsData.ten = AchievementsData.fifteen = AchievementsData.twenty = false;
             // In survival a loss or draw goes to the final else branch, which resets the win
             // streak.
             if (GameData.mode == GameMode.SURVIVAL && Score.playerScore > Score.opponentScore)

@@ -194,7 +194,7 @@ public class OpponentBallKicker : MonoBehaviour {
 							.transform
 							.position.x);
 					// Horizontal speed that covers that gap in the flight time, ignoring drag.
-					hSpeed = maxDistance / totalTime;
+					hSpeed = -maxDistance / totalTime;
 					ball.rigidbody2D.velocity = new Vector2 (hSpeed, vertSpeed);
 				} else {
 					Debug.Log ("headOpponent");
@@ -217,7 +217,7 @@ public class OpponentBallKicker : MonoBehaviour {
 							(GameObject.Find ("PlayerGoal")
 							.transform
 							.position.x);
-					hSpeed = maxDistance / totalTime;
+					hSpeed = -maxDistance / totalTime;
 					ball.rigidbody2D.velocity = new Vector2 (hSpeed, vertSpeed);	
 				}
 			} else {

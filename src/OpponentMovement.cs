@@ -315,6 +315,7 @@ public class OpponentMovement : MonoBehaviour {
 			// Undo must mirror the changes made for the active power.
 			if (castTimeLeft < 0) {
 				isCasted = false;
+				castTimeLeft = PowerData.GetPowerTimeForOpponent () + CalculateAndSetSkillsForPlayer.powerUp/5.0f;
 				if(PowerData.supepower == Superpower.BELITTLE)
 				{
 					Vector3 scale =gameObject.transform.localScale;
@@ -333,8 +334,8 @@ public class OpponentMovement : MonoBehaviour {
 					
 				} else if(PowerData.supepower == Superpower.SLOWDOWN){
 					slow.SetActive (false);
-					// Restores mass 5 after the slowdown mass of 10.
-					gameObject.rigidbody2D.mass = 5.0f;
+					// Restores the mass that Start gives after the slowdown mass of 10.
+					gameObject.rigidbody2D.mass = PlayerMovementData.playerMass;
 				} else if (PowerData.supepower == Superpower.ENLARGE)
 				{
 					Vector3 scale =gameObject.transform.localScale;

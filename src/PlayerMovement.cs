@@ -41,8 +41,7 @@ public class PlayerMovement : MonoBehaviour
         rigidbody2D.mass = PlayerMovementData.playerMass;
         isCasted = false;
         animator = transform.FindChild("sprites").transform.FindChild("legs").GetComponent<Animator>();
-        // The cast duration is read once here, so later casts in the same scene reuse whatever
-        // castTimeLeft is left after Decast.
+        // The cast duration is read here, and again in Decast when a cast ends.
         castTimeLeft = PowerData.GetPowerTimeForPlayer();
         angle = 0;
         headBack = true;
@@ -184,12 +183,11 @@ public class PlayerMovement : MonoBehaviour
 
     private void Decast(GameObject obj)
     {
-        // castTimeLeft is never reset here, so after it first goes below zero, later casts end on
-        // the next frame.
         castTimeLeft -= Time.deltaTime;
         if (castTimeLeft < 0)
         {
             isCasted = false;
+            castTimeLeft = PowerData.GetPowerTimeForPlayer();
             if (PowerData.supepower == Superpower.FREEZE)
             {
                 iceBlock.SetActive(false);

@@ -10,7 +10,7 @@ public class RateButton : MonoBehaviour {
 		{
 			Application.OpenURL ("market://details?id=com.example.app");
 						
-			GameObject.Find("CoinsController").GetComponent<CoinsController>().AddCoins(300);
+			CoinsController.controller.AddCoins(300);
 
 			// Once set, RateDialogController stops counting wins and never shows the prompt again.
 			PlayerPrefs.SetInt ("rated", 1);

@@ -18,9 +18,6 @@ public class SpawnTears : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// timeStart falls by deltaTime while Time.time rises, so the gap closes at twice real time
-		// and a pair spawns about every 0.15 s.
-		timeStart -= Time.deltaTime;
 		if (timeStart <= Time.time) {			
 			SpawnNewTears();
 			timeStart = Time.time + interval;

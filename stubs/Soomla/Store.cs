@@ -140,7 +140,7 @@ namespace Soomla.Store
 
 	public static class StoreInventory
 	{
-		static readonly Dictionary<string, int> balances = new Dictionary<string, int>();
+		static Dictionary<string, int> balances = new Dictionary<string, int>();
 
 		public static void GiveItem(string itemId, int amount)
 		{
