@@ -6,7 +6,7 @@ using Xunit;
 public class MatchTests : GameTest
 {
 	/// <summary>The Game scene: both sides with their children, ball, goals, timer, score, sound and the touch buttons.</summary>
-	public static void GameScene()
+	internal static void GameScene()
 	{
 		var ground = Make("Ground");
 		ground.layer = 8;

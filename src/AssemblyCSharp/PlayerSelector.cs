@@ -60,13 +60,17 @@ namespace AssemblyCSharp{
 			if (isPlayer) {
 				
 				CharactersData.setChoosenPlayerCharacterResourceName(resourceName+"0");
+				CharactersData.setPlayerCharacterID(characterIterator);
 			}else{
 				CharactersData.setChoosenOpponentCharacterResourceName(resourceName+"0");
+				CharactersData.setChoosenOpponentCharacterID(characterIterator);
 			}
 			
 		}
 
 		public void getPreviousPlayer(int playerID){
+			// Both arrows of a side step from the side's current character.
+			characterIterator = isPlayer ? CharactersData.getPlayerCharacterID() : CharactersData.getChoosenOpponentCharacterID();
 			// Wraps backward: 0 becomes 2, otherwise it decrements, so the index stays in 0 to 2.
 			if (characterIterator <= 0) {
 				characterIterator=2;
@@ -113,7 +117,7 @@ namespace AssemblyCSharp{
 		}
 
 		public void getNextPlayer(int playerID){
-			
+			characterIterator = isPlayer ? CharactersData.getPlayerCharacterID() : CharactersData.getChoosenOpponentCharacterID();
 			// Wraps forward: 2 becomes 0, otherwise it increments.
 			if (characterIterator < 2) {
 				characterIterator++;
