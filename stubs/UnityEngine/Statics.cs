@@ -27,13 +27,12 @@ namespace UnityEngine
 		public static void OpenURL(string address) { url = address; }
 	}
 
-	public enum KeyCode { None = 0, Space = 32 }
+	public enum KeyCode { Space = 32 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary }
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public TouchPhase phase { get; set; }
 	}
