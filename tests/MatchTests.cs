@@ -157,7 +157,7 @@ public class MatchTests : GameTest
 		Assert.Equal("29", Text("PlayerPowerTime"));
 		PauseGame.paused = false;
 		Seconds(30);
-		Assert.True(PlayerMovementData.canCast && OpponentMovement.canCast || PlayerMovementData.canCast);
+		Assert.True(PlayerMovementData.canCast);
 		Assert.Equal("", Text("PlayerPowerTime"));
 		Assert.Equal("ikona_min", Find("PowerIcon").guiTexture.texture.name);
 		Touch("SuperMove");
