@@ -201,7 +201,7 @@ public class MatchTests : GameTest
 		Touch("KickMove");
 		Assert.Equal(1950 * 0.02f / 1.54f, ball.velocity.x, 3);
 		Assert.True(PlayerMovement.animator.GetBool("DidKick"));
-		Assert.Contains(Find("SoundController").GetComponents().SelectMany(s => s.played), c => c.name == "kick");
+		Assert.Contains(Find("SoundController").AudioSources().SelectMany(s => s.played), c => c.name == "kick");
 		NoExceptions();
 	}
 
@@ -377,7 +377,7 @@ public class MatchTests : GameTest
 		Assert.False(Find("playerSprite").GetComponent<PlayerMovement>().enabled || Find("Opponent").GetComponent<OpponentMovement>().enabled);
 		Assert.True(Find("playerSprite").GetComponent<WinOrLooseAction>().win);
 		Assert.True(Child("Opponent", "Tears").gameObject.activeSelf);
-		Assert.Contains(Find("SoundController").GetComponents().SelectMany(s => s.played), c => c.name == "applause");
+		Assert.Contains(Find("SoundController").AudioSources().SelectMany(s => s.played), c => c.name == "applause");
 		Seconds(2.9f);
 		Assert.True(Find("GoalLabel").activeSelf);
 		Seconds(0.2f);
@@ -509,7 +509,7 @@ public class MatchTests : GameTest
 	public void SoundsGoToTheSecondSourceWhileTheFirstIsBusy()
 	{
 		Match(0.1f);
-		var sources = Find("SoundController").GetComponents();
+		var sources = Find("SoundController").AudioSources();
 		Assert.Equal("whistle", sources[0].played.Single().name);
 		SoundController.Static.PlayKick();
 		Assert.Equal("kick", sources[1].played.Single().name);
@@ -521,7 +521,7 @@ public class MatchTests : GameTest
 
 static class SoundSources
 {
-	public static AudioSource[] GetComponents(this GameObject o) { return o.GetComponent<SoundController>().audioSources; }
+	public static AudioSource[] AudioSources(this GameObject o) { return o.GetComponent<SoundController>().audioSources; }
 }
 
 /// <summary>Compares floats and tuples of floats to three decimals.</summary>

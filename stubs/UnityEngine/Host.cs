@@ -97,18 +97,18 @@ namespace UnityEngine
 		/// <summary>Reports a trigger contact ("Enter", "Stay" or "Exit") to both objects.</summary>
 		public static void Trigger(GameObject a, GameObject b, string phase)
 		{
-			Contact(a, b, "OnTrigger" + phase + "2D", b.GetComponent<Collider2D>());
-			Contact(b, a, "OnTrigger" + phase + "2D", a.GetComponent<Collider2D>());
+			Contact(a, "OnTrigger" + phase + "2D", b.GetComponent<Collider2D>());
+			Contact(b, "OnTrigger" + phase + "2D", a.GetComponent<Collider2D>());
 		}
 
 		/// <summary>Reports a collision to both objects.</summary>
 		public static void Collide(GameObject a, GameObject b)
 		{
-			Contact(a, b, "OnCollisionEnter2D", new Collision2D { collider = b.GetComponent<Collider2D>() });
-			Contact(b, a, "OnCollisionEnter2D", new Collision2D { collider = a.GetComponent<Collider2D>() });
+			Contact(a, "OnCollisionEnter2D", new Collision2D { collider = b.GetComponent<Collider2D>() });
+			Contact(b, "OnCollisionEnter2D", new Collision2D { collider = a.GetComponent<Collider2D>() });
 		}
 
-		static void Contact(GameObject to, GameObject other, string message, object argument)
+		static void Contact(GameObject to, string message, object argument)
 		{
 			foreach (Component c in to.components.ToArray())
 				if (c is MonoBehaviour && !c.IsGone && ((MonoBehaviour)c).awoken) Send((MonoBehaviour)c, message, argument);
