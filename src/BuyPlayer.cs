@@ -22,9 +22,10 @@ public class BuyPlayer : MonoBehaviour {
 
 			// The price is parsed from the "Cost" label text, so that text must be a plain
 			// integer.
-			if(coinsAmount>=int.Parse(GameObject.Find("Cost").GetComponent<UILabel>().text)){
+			int cost=int.Parse(GameObject.Find("Cost").GetComponent<UILabel>().text);
+			if(coinsAmount>=cost){
 				
-				CoinsController.controller.AddCoins(-2000);
+				CoinsController.controller.AddCoins(-cost);
 				
 				// Ownership is saved in PlayerPrefs under the character's resource name with a
 				// value of 1.

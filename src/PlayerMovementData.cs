@@ -88,9 +88,9 @@ public class PlayerMovementData : MonoBehaviour {
             // grounded is cleared right away so that repeated taps in the same frame cannot stack
             // jump forces before FixedUpdate checks the ground again.
             PlayerMovement.grounded = false;
-            // Each jump stat point adds 100. For example, stat 2 plus jump 1 gives 5500+300 =
-            // 5800.
-            obj.rigidbody2D.AddForce(new Vector2(0, jumpForce + 100f * (playerCharacterStats[2] + CalculateAndSetSkillsForPlayer.jump)));
+            // Each jump stat point adds 100, and the jump skill is stored already x100. For example,
+            // stat 2 plus jump 1 gives 5500+300 = 5800.
+            obj.rigidbody2D.AddForce(new Vector2(0, jumpForce + 100f * playerCharacterStats[2] + CalculateAndSetSkillsForPlayer.jump));
         }
     }
 

@@ -22,14 +22,14 @@ public class SwichTeam : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        // Every arrow resets its side's chosen team to 0 when the scene opens.
+        // Every arrow resets its side's shown and chosen team to 0 when the scene opens.
         if(tag.Contains("Player"))
         {
-            CharactersData.setChosenPlayerTeamID(0);
+            CharactersData.setChosenPlayerTeamID(CharactersData.playerTeamID = 0);
         }
         else
         {
-            CharactersData.setChosenOpponentTeamID(0);
+            CharactersData.setChosenOpponentTeamID(CharactersData.opponentTeamID = 0);
         }
 
 		playerTeamImage = GameObject.FindGameObjectWithTag ("PlayerTeamImage");

@@ -34,6 +34,13 @@ public class ChoiceTests : GameTest
 		Application.LoadLevel("PlayerChoose");
 		Host.Frame();
 		Assert.Equal((1, 31), (PlayerPrefs.GetInt("PlayerTeamID"), PlayerPrefs.GetInt("OpponentTeamID")));
+
+		Open("TeamChoose", TeamChoose);
+		Click("PlayerRight");
+		Assert.Equal(("Argentine", 1), (Text("PlayerTeamName"), CharactersData.playerTeamID));
+		Application.LoadLevel("PlayerChoose");
+		Host.Frame();
+		Assert.Equal((1, 0), (PlayerPrefs.GetInt("PlayerTeamID"), PlayerPrefs.GetInt("OpponentTeamID")));
 		NoExceptions();
 	}
 
@@ -185,7 +192,7 @@ public class ChoiceTests : GameTest
 		Click("Start");
 		Assert.Equal("PlayerChoose", Application.loadedLevelName);
 		Click("Buy");
-		Assert.Equal(5000, CoinsController.controller.getCoins());
+		Assert.Equal(500, CoinsController.controller.getCoins());
 		Assert.Equal(1, PlayerPrefs.GetInt("heads/0102"));
 		Assert.Equal("button_start", SpriteName("Start"));
 		Assert.False(GameObject.Find("BuyLabel") || GameObject.Find("CoinsPanel") || GameObject.Find("Cost"));

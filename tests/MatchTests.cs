@@ -183,6 +183,8 @@ public class MatchTests : GameTest
 	[Fact]
 	public void TouchButtonsMoveJumpKickAndCast()
 	{
+		PlayerPrefs.SetInt("JumpBar", 3);
+		Open("PlayerStats", () => Add<BuySkill>("BuyJump", "JumpBar"));
 		Match();
 		Rigidbody2D player = Body("playerSprite"), ball = Body("Ball");
 		Touch("RightMove");
@@ -193,7 +195,7 @@ public class MatchTests : GameTest
 		Host.Frame();
 		Assert.False(PlayerMovement.animator.GetBool("IsMoving"));
 		Touch("JumpMove");
-		Assert.Equal(12.2f, player.velocity.y, 3);
+		Assert.Equal((5500 + 600 + 300) * 0.02f / 10, player.velocity.y, 3);
 
 		Touch("KickMove");
 		Assert.Equal(0f, ball.velocity.x);

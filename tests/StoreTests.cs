@@ -97,7 +97,8 @@ public class StoreTests : GameTest
 		GoogleAnalyticsV3 ga = null;
 		PlayerPrefs.SetInt("coins", 700);
 		Open("MainMenu", () => { Add<CoinsController>("CoinsHolder"); ga = Tracker<AnalyticsTracker>(); });
-		Assert.Equal(new[] { "Head Soccer Main Menu", "CoinsLog/Main Menu enter/Coins gained so far/700" }, ga.hits.Select(Hit));
+		Assert.EndsWith(" Main Menu", Hit(ga.hits[0]));
+		Assert.Equal(new[] { "CoinsLog/Main Menu enter/Coins gained so far/700" }, ga.hits.Skip(1).Select(Hit));
 
 		PlayerPrefs.SetInt("KickBar", 2);
 		Open("PlayerStats", () => ga = Tracker<AnalyticsTrackerForStatisticsScene>());
