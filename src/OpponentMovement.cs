@@ -72,7 +72,7 @@ public class OpponentMovement : MonoBehaviour {
 				if (PowerData.supepower == Superpower.FREEZE) {
 					iceBlock.SetActive (true);
 				} else if (PowerData.supepower == Superpower.SLOWDOWN) {
-					gameObject.rigidbody2D.mass = 10.0f;
+					gameObject.rigidbody2D.mass = 15.0f;
 					slow.SetActive (true);
 				}
 				Decast ();
@@ -334,7 +334,7 @@ public class OpponentMovement : MonoBehaviour {
 					
 				} else if(PowerData.supepower == Superpower.SLOWDOWN){
 					slow.SetActive (false);
-					// Restores the mass that Start gives after the slowdown mass of 10.
+					// Restores the mass that Start gives after the slowdown mass of 15.
 					gameObject.rigidbody2D.mass = PlayerMovementData.playerMass;
 				} else if (PowerData.supepower == Superpower.ENLARGE)
 				{

@@ -16,6 +16,9 @@ public class RestartMatch : MonoBehaviour {
 			PauseGame.paused=false;
 			Score.finishGame();
 			gameTimer.GetComponent<GameTimer>().setTimeLeft(90);
+			// Stops the clock for the rest of this frame, so that the reload saves exactly 90 and
+			// the power countdowns start full.
+			gameTimer.GetComponent<GameTimer>().enabled = false;
 			Application.LoadLevel(Application.loadedLevel);
 
 		}

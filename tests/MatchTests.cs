@@ -178,6 +178,10 @@ public class MatchTests : GameTest
 		Assert.Equal("Game", Application.loadedLevelName);
 		Assert.Equal("19", Text("PlayerPowerTime"));
 		Assert.Equal("1", Text("PlayerScore"));
+		Click("Pause");
+		Click("Restart");
+		Host.Frame();
+		Assert.Equal(("29", "29"), (Text("PlayerPowerTime"), Text("OpponentPowerTime")));
 	}
 
 	[Fact]
@@ -328,7 +332,7 @@ public class MatchTests : GameTest
 		var casts = new (Superpower, System.Func<bool>)[] {
 			(Superpower.ENLARGE, () => player.localScale.x == 2 && PlayerMovementData.enlargeMovementMultiplier == 4),
 			(Superpower.BELITTLE, () => opponent.localScale.x == 0.5f),
-			(Superpower.SLOWDOWN, () => Body("Opponent").mass == 10 && Child("Opponent", "slow").gameObject.activeSelf) };
+			(Superpower.SLOWDOWN, () => Body("Opponent").mass == 15 && Child("Opponent", "slow").gameObject.activeSelf) };
 		foreach (var (power, casted) in casts)
 			for (int cast = 0; cast < 2; cast++)
 			{

@@ -60,13 +60,16 @@ public class MenuTests : GameTest
 	public void MainMenuFromTheGameEndsTheMatchFirst()
 	{
 		Open("Game", () => { MatchTests.GameScene(); Add<StartMainMenu>("Menu"); });
+		Seconds(2);
 		Score.AddPlayerPoint();
 		PauseGame.paused = true;
 		Click("Menu");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.False(PauseGame.paused);
 		Assert.Equal(0, Score.playerScore);
-		Assert.Equal(90f, PlayerPrefs.GetFloat("GameTimer"), 1);
+		Assert.Equal(90f, PlayerPrefs.GetFloat("GameTimer"));
+		Open("Game", MatchTests.GameScene);
+		Assert.Equal("29", Text("PlayerPowerTime"));
 
 		Open("Settings", () => Add<StartMainMenu>("Menu"));
 		PauseGame.paused = true;
