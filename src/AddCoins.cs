@@ -32,8 +32,8 @@ public class AddCoins : MonoBehaviour {
 
 		}  else if (GameData.mode == GameMode.CUP) {
 			
-			// Pays only for losses or draws by round reached, or for winning the final. Wins
-			// before the final pay nothing.
+			// Pays only for losses or draws by round reached, or for winning the final, the last
+			// match, played at SEMI. Wins before the final pay nothing.
 			if (Score.playerScore <= Score.opponentScore && GameData.cupProgress == CupProgress.ELIMINATION) {
 				
 				CoinsController.controller.AddCoins (20);
@@ -50,7 +50,7 @@ public class AddCoins : MonoBehaviour {
 				
 				CoinsController.controller.AddCoins (250);
 				
-			} else if (Score.playerScore > Score.opponentScore && GameData.cupProgress == CupProgress.FINAL) {
+			} else if (Score.playerScore > Score.opponentScore && GameData.cupProgress == CupProgress.SEMI) {
 				
 				CoinsController.controller.AddCoins (400);
 				

@@ -3,15 +3,13 @@ using AssemblyCSharp;
 
 /// <summary>
 /// On the quarter-final slots, the saved flag is restored only once the cup is past the quarter
-/// round and the last match was won.
+/// round.
 /// </summary>
 public class CupFlagSelectorQuater : MonoBehaviour {
 
 	void Start () {
 		if(CupData.isStarted && GameData.cupProgress != CupProgress.ELIMINATION && GameData.cupProgress != CupProgress.QUARTER){
-			if(CupScoreManager.playerScore > CupScoreManager.opponentScore ){
-				this.guiTexture.texture = Resources.Load(PlayerPrefs.GetString(this.name, "flagUnknown")) as Texture2D;
-			}
+			this.guiTexture.texture = Resources.Load(PlayerPrefs.GetString(this.name, "flagUnknown")) as Texture2D;
 		}
 	}
 

@@ -64,6 +64,7 @@ public class CupScoreManager : MonoBehaviour {
 				scoreLabels[4].GetComponent<UILabel>().text = playerScore + "-" + opponentScore;
 				if(playerScore <= opponentScore){
 					failed = true;
+					SetFlagsForFailure();
 					GameData.cupProgress = CupProgress.FINAL;
 					SetFlagsForFailure();
 					SetLabels();
@@ -83,10 +84,12 @@ public class CupScoreManager : MonoBehaviour {
 			break;
 
 		case CupProgress.FINAL: 
-			// failed is false here only when the player's own results brought the stage to FINAL
-			// without a loss.
+			// failed is false here only when the player's own results brought the stage to FINAL,
+			// so this is the player's final; a lost final goes to the team on flag14.
 			if(!failed){
 				scoreLabels[6].GetComponent<UILabel>().text = playerScore + "-" + opponentScore;	
+				if(playerScore <= opponentScore)
+					SetFlagsForFailure();
 			}else{
 				val1 = Random.Range(0,8);
 				val2 = Random.Range(0,8);

@@ -4,7 +4,7 @@ using AssemblyCSharp;
 public class StartPresenter : MonoBehaviour {
 	void OnMouseDown(){
 		if(Input.GetMouseButtonDown(0)){
-			if (GameData.mode == GameMode.CUP) {
+			if (GameData.mode == GameMode.CUP || GameData.mode == GameMode.LEAGUE) {
 				CupData.isBack=false;
 			}
 

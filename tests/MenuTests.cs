@@ -132,7 +132,7 @@ public class MenuTests : GameTest
 			Click("Play");
 			Assert.Equal(scene, Application.loadedLevelName);
 			Assert.Equal(scene == "Presenter", CupData.isStarted);
-			Assert.Equal(scene == "Presenter" && mode == GameMode.LEAGUE, CupData.isBack);
+			Assert.False(CupData.isBack);
 		}
 	}
 

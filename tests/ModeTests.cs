@@ -34,6 +34,7 @@ public class ModeTests : GameTest
 			for (int i = 1; i <= 8; i++)
 				foreach (string column in new[] { "TeamName", "W", "L", "D", "G", "P" }) Label(column + i);
 			Add<LeagueController>("League");
+			Add<StartPresenter>("Next");
 		};
 	}
 
@@ -52,11 +53,12 @@ public class ModeTests : GameTest
 	}
 
 	/// <summary>Plays the result screen, then continues from it.</summary>
-	void Continue(int player, int opponent)
+	int Continue(int player, int opponent)
 	{
-		Result(player, opponent);
+		int paid = Result(player, opponent);
 		Click("Continue");
 		Host.Frame();
+		return paid;
 	}
 
 	static string Flag(string slot) { return GameObject.Find(slot).guiTexture.texture.name; }
@@ -68,7 +70,7 @@ public class ModeTests : GameTest
 			(GameMode.FRIENDLY, 0, 2, 1, 100), (GameMode.FRIENDLY, 0, 1, 1, 50), (GameMode.FRIENDLY, 0, 0, 1, 20),
 			(GameMode.SURVIVAL, 0, 2, 1, 0), (GameMode.SURVIVAL, 0, 1, 1, 360),
 			(GameMode.CUP, CupProgress.ELIMINATION, 0, 1, 20), (GameMode.CUP, CupProgress.QUARTER, 1, 1, 50), (GameMode.CUP, CupProgress.SEMI, 0, 3, 120),
-			(GameMode.CUP, CupProgress.FINAL, 0, 1, 250), (GameMode.CUP, CupProgress.FINAL, 1, 0, 400), (GameMode.CUP, CupProgress.SEMI, 1, 0, 0) };
+			(GameMode.CUP, CupProgress.FINAL, 0, 1, 250), (GameMode.CUP, CupProgress.QUARTER, 1, 0, 0) };
 		foreach (var (mode, round, player, opponent, paid) in cases)
 		{
 			GameData.mode = mode;
@@ -207,10 +209,11 @@ public class ModeTests : GameTest
 		Assert.Equal(("MainMenu", 0), (Application.loadedLevelName, GameData.survivalWins));
 	}
 
-	void CupMatch(int player, int opponent)
+	int CupMatch(int player, int opponent)
 	{
-		Continue(player, opponent);
+		int paid = Continue(player, opponent);
 		Assert.Equal("CupDiagram", Application.loadedLevelName);
+		return paid;
 	}
 
 	[Fact]
@@ -246,7 +249,7 @@ public class ModeTests : GameTest
 		CupMatch(1, 0);
 		Assert.Equal((CupProgress.SEMI, 2, "1-0"), (GameData.cupProgress, CupData.teams.Count, Text("Score4")));
 		Assert.Equal((CharactersData.getFlagForTeamID(2), CharactersData.getFlagForTeamID(((TeamData)CupData.teams[1]).getTeamID())), (Flag("flag13"), Flag("flag14")));
-		CupMatch(3, 0);
+		Assert.Equal(400, CupMatch(3, 0));
 		Assert.Equal((CupProgress.FINAL, 2, "3-0", "flagUsa"), (GameData.cupProgress, CupData.teams.Count, Text("Score6"), Flag("final")));
 		NoExceptions();
 	}
@@ -266,6 +269,26 @@ public class ModeTests : GameTest
 		NoExceptions();
 	}
 
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void CupLostLaterKeepsTheKnownWinnersAndPlaysOutTheRest(int wins)
+	{
+		GameData.mode = GameMode.CUP;
+		Host.LoadScene("CupDiagram");
+		Host.Frame();
+		for (int i = 0; i < wins; i++) CupMatch(1, 0);
+		int known = wins == 1 ? 12 : 14;
+		var flags = Enumerable.Range(1, known).Select(i => Flag("flag" + i)).ToList();
+		CupMatch(0, 1);
+		Assert.Equal((CupProgress.FINAL, "0-1"), (GameData.cupProgress, Text("Score" + (2 + 2 * wins))));
+		Assert.Equal(flags, Enumerable.Range(1, known).Select(i => Flag("flag" + i)));
+		if (wins == 1) Assert.Equal((Flag("flag10"), Flag("flag12")), (Flag("flag13"), Flag("flag14")));
+		Assert.Equal(Flag("flag14"), Flag("final"));
+		Assert.DoesNotContain("flagUnknown", flags.Append(Flag("final")));
+		NoExceptions();
+	}
+
 	[Fact]
 	public void LeaguePlaysEveryTeamTwiceInFourteenRoundsAndShowsTheTableByPoints()
 	{
@@ -279,7 +302,8 @@ public class ModeTests : GameTest
 		Host.LoadScene("LeagueTable");
 		Host.Frame();
 		Assert.Equal((1, 6), (CupData.gameNumber, teams.Sum(t => t.GetWins() + t.GetLoses() + t.GetDraws())));
-		CupData.isBack = false;
+		Click("Next");
+		Assert.Equal("Presenter", Application.loadedLevelName);
 
 		var met = new List<(TeamData, TeamData)>();
 		for (int round = 1; round <= 14; round++)
