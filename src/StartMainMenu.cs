@@ -7,7 +7,8 @@ public class StartMainMenu : MonoBehaviour {
 			PauseGame.paused = false;
 			Score.finishGame ();
 			GameObject.Find("GameTimer").GetComponent<GameTimer>().setTimeLeft(90);
-			// Stops the clock, so that exactly 90 is saved and the next match's power countdowns start full.
+			// Stops the clock, so that exactly 90 is saved and the next match's power countdowns
+			// start full.
 			GameObject.Find("GameTimer").GetComponent<GameTimer>().enabled = false;
 		}
 		Application.LoadLevel("MainMenu");		
