@@ -74,7 +74,7 @@ public class AddCoins : MonoBehaviour {
 					
 				} else if (Score.playerScore > Score.opponentScore) {
 					
-					// The current win counts as 3 more points. Leader 30, player 29: 30 < 31, so
+					// The current win counts as 2 more points. Leader 30, player 29: 30 < 31, so
 					// the player pays out 2000.
 					if (leagueWinner.GetPoints () < CupData.playerTeam.GetPoints () + 2) {
 						

@@ -77,9 +77,10 @@ public class BallKicker : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D collider){
 		if(collider.gameObject.name.Equals("Opponent"))
 		{
-			// Touching the opponent shoves both bodies apart along x.
-			opponentRB.AddForce(Vector3.right * 10000f);
-			playerRB.AddForce(Vector3.right * -10000f);
+			// Touching the opponent shoves both bodies apart along x, away from each other's side.
+			float side = opponentRB.transform.position.x < playerRB.transform.position.x ? -1f : 1f;
+			opponentRB.AddForce(Vector3.right * 10000f * side);
+			playerRB.AddForce(Vector3.right * -10000f * side);
 		}
 		
 		else if (collider.tag == "Ball")
@@ -98,7 +99,8 @@ public class BallKicker : MonoBehaviour {
 		}	
 		else if (collider.tag == "Ball")
 		{
-			if((PlayerMovement.grounded && this.tag == "KickCheck") || (!PlayerMovement.grounded && this.tag == "Head"))
+			// Either trigger clears it, as the player may have jumped or landed since the ball entered.
+			if(this.tag == "KickCheck" || this.tag == "Head")
 			{
 				ballInRange = false;
 			}

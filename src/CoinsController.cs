@@ -52,7 +52,9 @@ public class CoinsController : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		Save ();
+		// A copy destroyed in Awake never loaded the balance, so only the kept one saves.
+		if (controller == this)
+			Save ();
 	}
 
 	public void Save(){

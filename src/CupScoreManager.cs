@@ -31,10 +31,11 @@ public class CupScoreManager : MonoBehaviour {
 				val2 = Random.Range(0,8);
 
 				// A tie bumps val2 so a random score is never a draw, for example 3-3 becomes 3-4.
-				// This means val2 can reach 8.
+				// This means val2 can reach 8. The lower score is shown first, as the second team
+				// of each pair is the one carried forward.
 				if (val1 == val2)
 					val2++;
-				scoreLabels[i].GetComponent<UILabel>().text = (val1 + "-" + val2);
+				scoreLabels[i].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
 			}
 			// Slot 0 is the player's quarter-final match, and slots 1 to 3 are the other
 			// quarter-finals.
@@ -58,7 +59,7 @@ public class CupScoreManager : MonoBehaviour {
 			
 			if (val1 == val2)
 				val2++;
-			scoreLabels[5].GetComponent<UILabel>().text = (val1 + "-" + val2);
+			scoreLabels[5].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
 
 			if(!failed){
 				scoreLabels[4].GetComponent<UILabel>().text = playerScore + "-" + opponentScore;
@@ -75,7 +76,7 @@ public class CupScoreManager : MonoBehaviour {
 				
 				if (val1 == val2)
 					val2++;
-				scoreLabels[4].GetComponent<UILabel>().text = (val1 + "-" + val2);
+				scoreLabels[4].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
 
 				GameData.cupProgress = CupProgress.FINAL;
 				SetFlagsForFailure();
@@ -96,7 +97,7 @@ public class CupScoreManager : MonoBehaviour {
 				
 				if (val1 == val2)
 					val2++;
-				scoreLabels[6].GetComponent<UILabel>().text = (val1 + "-" + val2);
+				scoreLabels[6].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
 				SetFlagsForFailure();
 			}
 			break;

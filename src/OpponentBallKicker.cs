@@ -94,7 +94,8 @@ public class OpponentBallKicker : MonoBehaviour {
 		{
 			isMyGoalHit = false;
 		}
-		if(OpponentMovement.grounded && this.tag == "KickCheckOpponent" || (!OpponentMovement.grounded && this.tag == "HeadOpponent")){
+		// Either trigger clears it, as the opponent may have jumped or landed since the ball entered.
+		if(this.tag == "KickCheckOpponent" || this.tag == "HeadOpponent"){
 			if(collider.tag == "Ball")
 			{
 				ballInRange = false;

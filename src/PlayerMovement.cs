@@ -200,7 +200,7 @@ public class PlayerMovement : MonoBehaviour
             else if (PowerData.supepower == Superpower.SLOWDOWN)
             {
                 slow.SetActive(false);
-                rigidbody2D.mass = 10f;
+                rigidbody2D.mass = PlayerMovementData.playerMass;
             }
             else if (PowerData.supepower == Superpower.ENLARGE)
             {

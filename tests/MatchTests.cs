@@ -246,9 +246,14 @@ public class MatchTests : GameTest
 		Assert.False(BallKicker.canKick);
 
 		ball.velocity = Vector2.zero;
+		Contact(Child("playerSprite", "KickCheck").gameObject, Find("Ball"), "Stay");
 		Find("playerSprite").transform.position = new Vector3(-5, 10, 0);
 		Host.Frame();
 		Assert.False(PlayerMovement.grounded);
+		Contact(Child("playerSprite", "KickCheck").gameObject, Find("Ball"), "Exit");
+		Host.Key(KeyCode.Space);
+		Host.Frame();
+		Assert.Equal(0f, ball.velocity.x);
 		Contact(Child("playerSprite", "HeadCheck").gameObject, Find("Ball"), "Enter", "Stay");
 		Touch("KickMove");
 		Assert.Equal((1950 * 0.9f * 0.02f / 1.54f, 0f), (ball.velocity.x, ball.velocity.y), new Near());
@@ -296,6 +301,9 @@ public class MatchTests : GameTest
 		float up = Mathf.Sqrt(2 * 9.81f * 7), lift = 1850 * 0.66f * 0.02f / 1.54f;
 		Assert.Equal((-25 / (2 * up / 9.81f), up + lift), (ball.velocity.x, ball.velocity.y), new Near());
 		Assert.False(OpponentBallKicker.canKick);
+		OpponentMovement.grounded = false;
+		Contact(kick, Find("Ball"), "Exit");
+		Assert.False(OpponentBallKicker.ballInRange);
 
 		Contact(kick, Find("OppGoal"), "Enter");
 		Assert.True(OpponentBallKicker.isMyGoalHit);

@@ -16,6 +16,7 @@ public class StoreTests : GameTest
 		Assert.Equal("500", Text("CoinsAmount"));
 		Application.LoadLevel("Shop");
 		Host.Frame(2);
+		Assert.Equal(500, PlayerPrefs.GetInt("coins"));
 		Click("Gain");
 		Assert.Equal((1500, 1500), (CoinsController.controller.getCoins(), PlayerPrefs.GetInt("coins")));
 		PlayerPrefs.SetInt("coins", 0);

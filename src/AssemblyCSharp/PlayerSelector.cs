@@ -46,6 +46,10 @@ namespace AssemblyCSharp{
 			
 				// The constructor always shows character 0 of the team.
 				this.image.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(this.resourceName+"0");
+				// A missing sprite loads as null, so it is thrown to the fallback as in the steps below.
+				if (this.image.GetComponent<SpriteRenderer>().sprite == null) {
+					throw new System.Exception();
+				}
 
 			} catch (System.Exception) {
 
