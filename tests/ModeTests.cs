@@ -265,8 +265,11 @@ public class ModeTests : GameTest
 		Assert.True(AchievementsData.hasLostGame && AchievementsData.hasLostGoal);
 		Assert.Equal((Flag("flag2"), Flag("flag4"), Flag("flag8")), (Flag("flag9"), Flag("flag10"), Flag("flag12")));
 		Assert.Equal((Flag("flag10"), Flag("flag12"), Flag("flag12")), (Flag("flag13"), Flag("flag14"), Flag("final")));
-		for (int i = 1; i < 7; i++) Assert.Matches(@"^\d-\d$", Text("Score" + i));
-		for (int i = 1; i < 7; i++) Assert.True(Text("Score" + i)[0] < Text("Score" + i)[2], Text("Score" + i));
+		for (int i = 1; i < 7; i++)
+		{
+			Assert.Matches(@"^\d-\d$", Text("Score" + i));
+			Assert.True(Text("Score" + i)[0] < Text("Score" + i)[2], Text("Score" + i));
+		}
 		NoExceptions();
 	}
 
