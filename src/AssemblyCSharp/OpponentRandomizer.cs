@@ -13,9 +13,9 @@ namespace AssemblyCSharp
 
 		public void FindOpponent(){
 			while (CharactersData.getChosenOpponentTeamID()==CharactersData.getChosenPlayerTeamID()) {
-				// Next(0,32) yields team IDs 0 to 31; it draws again until the ID differs from the
-				// player's.
-				CharactersData.setChosenOpponentTeamID(new System.Random().Next(0,32));
+				// Next(0,TEAM_NUMBER) yields team IDs 0 to 31; it draws again until the ID differs
+				// from the player's.
+				CharactersData.setChosenOpponentTeamID(new System.Random().Next(0,CharactersData.TEAM_NUMBER));
 				
 			}
 			// IDs below 10 are zero-padded: ID 7 gives "heads/0700", ID 12 gives "heads/1200".

@@ -52,7 +52,7 @@ namespace AssemblyCSharp
         {
             int id = teamID;
             // Stepping forward from 31 wraps to 0.
-            if(++id >= 32)
+            if(++id >= CharactersData.TEAM_NUMBER)
             {
                 id = 0;
             }
@@ -65,7 +65,7 @@ namespace AssemblyCSharp
             // Stepping back from 0 wraps to 31.
             if(--id < 0)
             {
-                id = 31;
+                id = CharactersData.TEAM_NUMBER - 1;
             }
             return SelectTeam(id);
         }

@@ -118,7 +118,7 @@ namespace AssemblyCSharp
                     System.Random rnd = new System.Random();
                     // Next's upper bound is exclusive, so this gives 0 to 31, the same range
                     // TeamSelector wraps through.
-                    generatedTeamID = rnd.Next(0, 32);
+                    generatedTeamID = rnd.Next(0, CharactersData.TEAM_NUMBER);
 
                     // The ID is rejected if any team already in the cup has it, including the
                     // player's team.
