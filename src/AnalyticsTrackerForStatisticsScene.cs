@@ -15,30 +15,30 @@ public class AnalyticsTrackerForStatisticsScene : MonoBehaviour {
 		                         .SetEventCategory("StatisticsEvent")
 		                         .SetEventLabel("speed")
 		                         .SetEventAction("Speed")
-		                         .SetEventValue((long)PlayerPrefs.GetInt("SpeedBar", 0)));
+		                         .SetEventValue(PlayerPrefs.GetInt("SpeedBar", 0)));
 
 		googleAnalytics.LogEvent(new EventHitBuilder()
 		                         .SetEventCategory("StatisticsEvent")
 		                         .SetEventLabel("kick")
 		                         .SetEventAction("Kick")
-		                         .SetEventValue((long)PlayerPrefs.GetInt("KickBar", 0)));
+		                         .SetEventValue(PlayerPrefs.GetInt("KickBar", 0)));
 
 		googleAnalytics.LogEvent(new EventHitBuilder()
 		                         .SetEventCategory("StatisticsEvent")
 		                         .SetEventLabel("jump")
 		                         .SetEventAction("Jump")
-		                         .SetEventValue((long)PlayerPrefs.GetInt("JumpBar", 0)));
+		                         .SetEventValue(PlayerPrefs.GetInt("JumpBar", 0)));
 		
 		googleAnalytics.LogEvent(new EventHitBuilder()
 		                         .SetEventCategory("StatisticsEvent")
 		                         .SetEventLabel("dash")
 		                         .SetEventAction("Dash")
-		                         .SetEventValue((long)PlayerPrefs.GetInt("DashBar", 0)));
+		                         .SetEventValue(PlayerPrefs.GetInt("DashBar", 0)));
 		
 		googleAnalytics.LogEvent(new EventHitBuilder()
 		                         .SetEventCategory("StatisticsEvent")
 		                         .SetEventLabel("powerup")
 		                         .SetEventAction("PowerUp")
-		                         .SetEventValue((long)PlayerPrefs.GetInt("PowerUpBar", 0)));
+		                         .SetEventValue(PlayerPrefs.GetInt("PowerUpBar", 0)));
 	}
 }

@@ -26,8 +26,8 @@ public class BallKicker : MonoBehaviour {
 	}
 
 	private void Kick() {
-		GameObject ball = (GameObject.FindGameObjectWithTag("Ball"));
-		GameObject player = (GameObject.FindGameObjectWithTag("Player"));
+		GameObject ball = GameObject.FindGameObjectWithTag("Ball");
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		
 		// Both flags are needed: canKick comes from trigger stay, ballInRange from enter and exit.
 		if (canKick && ballInRange) {

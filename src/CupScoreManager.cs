@@ -35,7 +35,7 @@ public class CupScoreManager : MonoBehaviour {
 				// of each pair is the one carried forward.
 				if (val1 == val2)
 					val2++;
-				scoreLabels[i].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
+				scoreLabels[i].GetComponent<UILabel>().text = Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2);
 			}
 			// Slot 0 is the player's quarter-final match, and slots 1 to 3 are the other
 			// quarter-finals.
@@ -59,7 +59,7 @@ public class CupScoreManager : MonoBehaviour {
 			
 			if (val1 == val2)
 				val2++;
-			scoreLabels[5].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
+			scoreLabels[5].GetComponent<UILabel>().text = Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2);
 
 			if(!failed){
 				scoreLabels[4].GetComponent<UILabel>().text = playerScore + "-" + opponentScore;
@@ -76,7 +76,7 @@ public class CupScoreManager : MonoBehaviour {
 				
 				if (val1 == val2)
 					val2++;
-				scoreLabels[4].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
+				scoreLabels[4].GetComponent<UILabel>().text = Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2);
 
 				GameData.cupProgress = CupProgress.FINAL;
 				SetFlagsForFailure();
@@ -97,7 +97,7 @@ public class CupScoreManager : MonoBehaviour {
 				
 				if (val1 == val2)
 					val2++;
-				scoreLabels[6].GetComponent<UILabel>().text = (Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2));
+				scoreLabels[6].GetComponent<UILabel>().text = Mathf.Min(val1, val2) + "-" + Mathf.Max(val1, val2);
 				SetFlagsForFailure();
 			}
 			break;

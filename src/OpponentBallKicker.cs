@@ -107,8 +107,8 @@ public class OpponentBallKicker : MonoBehaviour {
 	 /// </summary>
 	 public static void Kick()
 	{
-		GameObject ball = (GameObject.FindGameObjectWithTag("Ball"));
-		GameObject opponent = (GameObject.FindGameObjectWithTag("Opponent"));
+		GameObject ball = GameObject.FindGameObjectWithTag("Ball");
+		GameObject opponent = GameObject.FindGameObjectWithTag("Opponent");
 		
 		if (canKick && ballInRange) {
 			// Tells OpponentMovement to play the kick or head animation on the next FixedUpdate.
@@ -163,8 +163,8 @@ public class OpponentBallKicker : MonoBehaviour {
 	/// Aims the ball at the player goal by setting velocity directly instead of adding force.
 	/// </summary>
 	public static void CheatKick(){
-		GameObject ball = (GameObject.FindGameObjectWithTag("Ball"));
-		GameObject opponent = (GameObject.FindGameObjectWithTag ("Opponent"));
+		GameObject ball = GameObject.FindGameObjectWithTag("Ball");
+		GameObject opponent = GameObject.FindGameObjectWithTag ("Opponent");
 			
 		if (canKick && ballInRange) {
 			sound.PlayKick();

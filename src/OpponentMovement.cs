@@ -52,8 +52,8 @@ public class OpponentMovement : MonoBehaviour {
 		grounded = false;
 		goRight = isCasted = stay = goLeft = false;
 		animator = transform.FindChild ("sprites").transform.FindChild ("legs").GetComponent<Animator> ();
-		ball = (GameObject.FindGameObjectWithTag ("Ball"));
-		kickCheck = (GameObject.FindGameObjectWithTag ("KickCheckOpponent"));
+		ball = GameObject.FindGameObjectWithTag ("Ball");
+		kickCheck = GameObject.FindGameObjectWithTag ("KickCheckOpponent");
 		movementTimeLeft = moveTime;
 		standingTimeLeft = stayTime;
 		// Cast duration grows by one fifth of the player's powerUp skill.

@@ -47,9 +47,7 @@ public class PlayerMovementData : MonoBehaviour {
     /// </summary>
     public static void Move(GameObject obj, int movex)
     {
-        var isGrounded = PlayerMovement.grounded;
-
-		    if (!isGrounded)
+		    if (!PlayerMovement.grounded)
         {
             isMoving = false;
             PlayerMovement.animator.SetBool("IsMoving", isMoving);
