@@ -207,11 +207,11 @@ public class PlayerMovement : MonoBehaviour
                 // This undoes the ENLARGE cast in PlayerMovementData.CastPower, which doubled
                 // playerSprite's scale and set the multiplier to 4.
                 PlayerMovementData.enlargeMovementMultiplier = 1;
-                var obj2 = GameObject.Find("playerSprite");
-                var scale = obj2.transform.localScale;
+                var playerSprite = GameObject.Find("playerSprite");
+                var scale = playerSprite.transform.localScale;
                 scale.x /= 2;
                 scale.y /= 2;
-                obj2.transform.localScale = scale;
+                playerSprite.transform.localScale = scale;
             }
             else if (PowerData.supepower == Superpower.BELITTLE)
             {

@@ -165,36 +165,36 @@ public class PlayerMovementData : MonoBehaviour {
             switch (PowerData.supepower)
             {
                 case Superpower.FREEZE:
-                    var obj = GameObject.Find("Opponent");
-                    var scale = obj.transform.localScale;
+                    var frozenOpponent = GameObject.Find("Opponent");
+                    var scale = frozenOpponent.transform.localScale;
                     // The opponent is shrunk here as soon as the power is cast, while the restore
                     // happens in the opponent's own script.
                     scale.x *= 0.65f;
                     scale.y *= 0.65f;
-                    obj.transform.localScale = scale;
+                    frozenOpponent.transform.localScale = scale;
                     OpponentMovement.isCasted = true;
                     break;
                 case Superpower.ENLARGE:
                     PlayerMovement.isCasted = true;
-                    var obj2 = GameObject.Find("playerSprite");
+                    var playerSprite = GameObject.Find("playerSprite");
                     // A multiplier of 4 raises move and sprint force while enlarged. The sprite is
                     // also raised by 5 so the bigger body does not start in the ground.
                     enlargeMovementMultiplier = 4;
-                    scale = obj2.transform.localScale;
+                    scale = playerSprite.transform.localScale;
                     scale.x *= 2f;
                     scale.y *= 2f;
-                    obj2.transform.localScale = scale;
-                    var position = obj2.transform.position;
+                    playerSprite.transform.localScale = scale;
+                    var position = playerSprite.transform.position;
                     position.y += 5f;
-                    obj2.transform.position = position;
+                    playerSprite.transform.position = position;
                     break;
                 case Superpower.BELITTLE:
                     OpponentMovement.isCasted = true;
-                    var obj3 = GameObject.Find("Opponent");
-                    scale = obj3.transform.localScale;
+                    var belittledOpponent = GameObject.Find("Opponent");
+                    scale = belittledOpponent.transform.localScale;
                     scale.x /= 2f;
                     scale.y /= 2f;
-                    obj3.transform.localScale = scale;
+                    belittledOpponent.transform.localScale = scale;
                     break;
                 case Superpower.SLOWDOWN:
                     OpponentMovement.isCasted = true;

@@ -19,19 +19,19 @@ public class TextureLoader : MonoBehaviour
     void Start()
     {
         spriteRenderer = GetComponent<SpriteRenderer>();
-        string s;
+        string resourceName;
         // A tag containing "Player" selects the player's character, and any other tag selects the
         // opponent's.
         if (tag.Contains("Player"))
         {
-            s = AssemblyCSharp.CharactersData.getChoosenPlayerCharacterResourceName();
+            resourceName = AssemblyCSharp.CharactersData.getChoosenPlayerCharacterResourceName();
         }
         else
         {
-            s = AssemblyCSharp.CharactersData.getChoosenOpponentCharacterResourceName();
+            resourceName = AssemblyCSharp.CharactersData.getChoosenOpponentCharacterResourceName();
         }
 
-        switch (s)
+        switch (resourceName)
         {
             case "playerCroatia0":
                 spriteRenderer.sprite = croatia0;

@@ -13,7 +13,7 @@ namespace AssemblyCSharp{
 		private string resourceName;
 		private int characterIterator;
 		private bool isPlayer;
-		private int chosenPlayerTeamID;
+		private int chosenTeamID;
 
 		/// <summary>
 		/// The path prefix comes from the team ID currently stored in CharactersData, not from the
@@ -24,23 +24,23 @@ namespace AssemblyCSharp{
 			this.image = image;
 			this.name = name;
 			this.isPlayer=isPlayer;
-			chosenPlayerTeamID=0;
+			chosenTeamID=0;
 			characterIterator=0;
 			
 			try {
 				if (isPlayer) {
-					chosenPlayerTeamID = CharactersData.getChosenPlayerTeamID();
+					chosenTeamID = CharactersData.getChosenPlayerTeamID();
 				}else{
-					chosenPlayerTeamID = CharactersData.getChosenOpponentTeamID();
+					chosenTeamID = CharactersData.getChosenOpponentTeamID();
 				}
 				
 				// Prefix is the two-digit team plus "0"; the character index is appended later:
 				// team 5, character 2 gives "heads/0502".
-				if (chosenPlayerTeamID < 10) {
-					this.resourceName = "heads/0" + chosenPlayerTeamID + "0";
+				if (chosenTeamID < 10) {
+					this.resourceName = "heads/0" + chosenTeamID + "0";
 
 				} else {
-					this.resourceName = "heads/" + chosenPlayerTeamID + "0";
+					this.resourceName = "heads/" + chosenTeamID + "0";
 
 				}
 			
@@ -53,7 +53,7 @@ namespace AssemblyCSharp{
 
 			} catch (System.Exception) {
 
-				Debug.Log(chosenPlayerTeamID+" start "+this.resourceName);
+				Debug.Log(chosenTeamID+" start "+this.resourceName);
 				// Any failure shows the "heads/0000" sprite, but the stored resource name below
 				// still uses the computed prefix.
 				image.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("heads/0000");
@@ -83,13 +83,13 @@ namespace AssemblyCSharp{
 			}
 			try {
 				if (isPlayer) {
-					chosenPlayerTeamID = CharactersData.getChosenPlayerTeamID();
+					chosenTeamID = CharactersData.getChosenPlayerTeamID();
 					// The character ID is stored before the sprite loads, so it changes even when
 					// the load fails.
 					CharactersData.setPlayerCharacterID(characterIterator);
 					
 				}else{
-					chosenPlayerTeamID = CharactersData.getChosenOpponentTeamID();
+					chosenTeamID = CharactersData.getChosenOpponentTeamID();
 					CharactersData.setChoosenOpponentCharacterID(characterIterator);
 				}
 				
@@ -130,11 +130,11 @@ namespace AssemblyCSharp{
 			}
 			try {
 				if (isPlayer) {
-					chosenPlayerTeamID = CharactersData.getChosenPlayerTeamID();
+					chosenTeamID = CharactersData.getChosenPlayerTeamID();
 					CharactersData.setPlayerCharacterID(characterIterator);
 					
 				}else{
-					chosenPlayerTeamID = CharactersData.getChosenOpponentTeamID();
+					chosenTeamID = CharactersData.getChosenOpponentTeamID();
 					CharactersData.setChoosenOpponentCharacterID(characterIterator);
 				}
 				// The same steps as getPreviousPlayer: the ID and name are stored before the null
