@@ -1,9 +1,9 @@
 //! enumerator for controling movement status
+/// <summary>
+/// Starting point of a move-in tween.
+/// </summary>
 public enum ePosMoveIn
 {
-	/// <summary>
-	/// Starting point of a move-in tween.
-	/// </summary>
 	From_ParentPosition,
 	From_SpecificPosition,
 	From_UpperScreenEdge,
@@ -23,11 +23,11 @@ public enum ePosMoveIn
 }
 
 //! enumerator for controling movement status
+/// <summary>
+/// End point of a move-out tween.
+/// </summary>
 public enum ePosMoveOut
 {
-	/// <summary>
-	/// End point of a move-out tween.
-	/// </summary>
 	To_ParentPosition,
 	To_SpecificPosition,
 	To_UpperScreenEdge,
@@ -69,11 +69,11 @@ public enum TweenDirection
 }
 
 //! enumerator for aligning objects on the screen
+/// <summary>
+/// Screen anchor for placing objects; Current keeps the present spot.
+/// </summary>
 public enum eAlignment
 {
-	/// <summary>
-	/// Screen anchor for placing objects; Current keeps the present spot.
-	/// </summary>
 	Current,
 	TopLeft,
 	TopCenter,
@@ -87,11 +87,11 @@ public enum eAlignment
 }
 
 //! enumerator for type of interpolation
+/// <summary>
+/// Easing curve of a tween.
+/// </summary>
 public enum eEaseType
 {
-	/// <summary>
-	/// Easing curve of a tween.
-	/// </summary>
 	InQuad,
 	OutQuad,
 	InOutQuad,

@@ -10,31 +10,31 @@ namespace AnimationOrTween
 		Forward = 1,
 	}
 
+	/// <summary>
+	/// Matches the sign of Direction: disables after a reverse (-1) or forward (1) play.
+	/// </summary>
 	public enum DisableCondition
 	{
-		/// <summary>
-		/// Matches the sign of Direction: disables after a reverse (-1) or forward (1) play.
-		/// </summary>
 		DisableAfterReverse = -1,
 		DoNotDisable = 0,
 		DisableAfterForward = 1,
 	}
 
+	/// <summary>
+	/// What to do when the tween target is disabled.
+	/// </summary>
 	public enum EnableCondition
 	{
-		/// <summary>
-		/// What to do when the tween target is disabled.
-		/// </summary>
 		DoNothing = 0,
 		EnableThenPlay,
 		IgnoreDisabledState,
 	}
 
+	/// <summary>
+	/// Input or state event that starts a tween.
+	/// </summary>
 	public enum Trigger
 	{
-		/// <summary>
-		/// Input or state event that starts a tween.
-		/// </summary>
 		OnClick,
 		OnHover,
 		OnPress,

@@ -11,11 +11,11 @@ namespace AssemblyCSharp
 		FINAL
 	}
 
+	/// <summary>
+	/// Game modes the player can choose.
+	/// </summary>
 	public enum GameMode
 	{
-		/// <summary>
-		/// Game modes the player can choose.
-		/// </summary>
 		FRIENDLY,
 		CUP,
 		LEAGUE,

@@ -9,11 +9,11 @@ namespace GoogleMobileAds.Api
 		Bottom
 	}
 
+	/// <summary>
+	/// Gender sent with an ad request.
+	/// </summary>
 	public enum Gender
 	{
-		/// <summary>
-		/// Gender sent with an ad request.
-		/// </summary>
 		Unknown,
 		Male,
 		Female

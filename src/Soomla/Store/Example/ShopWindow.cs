@@ -7,14 +7,12 @@ using Soomla.Store;
 namespace Soomla.Store.Example
 {
 	/// <summary>
-	/// This class handles the Store GUI
+	/// This class handles the Store GUI.
+	/// Store singleton that persists across scenes. It grants coins for purchases and starting
+	/// currency once the store initializes.
 	/// </summary>
 	public class ShopWindow : MonoBehaviour {
 
-		/// <summary>
-		/// Store singleton that persists across scenes. It grants coins for purchases and starting
-		/// currency once the store initializes.
-		/// </summary>
 		Texture2D tImgDirect;
 		
 		Texture2D tLogoNew;
